@@ -1,0 +1,33 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The tests share the engine's static state (GameManager, PlayerPrefs, the loaded scene).
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+// Plays a new run through the example program, as a player would, and keeps what it prints.
+public static class Play
+{
+	public static string Run (params string[] lines)
+	{
+		StringWriter output = new StringWriter ();
+		Engine.Out = output;
+		Program.Start ();
+		More (lines);
+		return output.ToString ();
+	}
+
+	public static string More (params string[] lines)
+	{
+		StringWriter output = (StringWriter) Engine.Out;
+		int start = output.GetStringBuilder ().Length;
+		foreach (string line in lines)
+			Program.Act (line);
+		return output.ToString ().Substring (start);
+	}
+
+	public static GameObject Get (string name)
+	{
+		return Engine.FindAny (name);
+	}
+}
