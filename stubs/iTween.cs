@@ -112,9 +112,15 @@ public class iTween : MonoBehaviour
 	void Begin ()
 	{
 		running = true;
-		foreach (MonoBehaviour script in gameObject.Scripts ())
-			if (script != this && script is iTween && ((iTween) script).running && ((iTween) script).kind == kind)
-				Destroy (script);
+		foreach (MonoBehaviour script in gameObject.Scripts ()) {
+			iTween other = script as iTween;
+			if (other == null || other == this || !other.running || other.kind != kind)
+				continue;
+			// A shake that is cut short still gives its rotation back.
+			if (kind == "shake")
+				other.Set (other.from);
+			Destroy (other);
+		}
 		from = Get ();
 		if (kind == "shake") {
 			to = (Vector3) args ["amount"];

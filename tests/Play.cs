@@ -17,6 +17,12 @@ public static class Play
 		return output.ToString ();
 	}
 
+	// A new run that opens level n from the level selection, then plays the lines.
+	public static string Level (int n, params string[] lines)
+	{
+		return Run ("tap play", "wait 0.2", "tap chooseLevel " + n, "wait 0.2") + More (lines);
+	}
+
 	public static string More (params string[] lines)
 	{
 		StringWriter output = (StringWriter) Engine.Out;
