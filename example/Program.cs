@@ -43,8 +43,17 @@ public static class Program
 	public static void Act (string line)
 	{
 		string[] words = line.Split ((char[]) null, StringSplitOptions.RemoveEmptyEntries);
-		if (words.Length == 0 || words [0].StartsWith ("#"))
+		if (words.Length == 0)
 			return;
+		try {
+			Do (words);
+		} catch (FormatException) {
+			Engine.Print ("not a number in: " + line.Trim ());
+		}
+	}
+
+	static void Do (string[] words)
+	{
 		switch (words [0] + "/" + words.Length) {
 		case "wait/2":
 			Engine.Run (double.Parse (words [1], CultureInfo.InvariantCulture));
@@ -56,10 +65,12 @@ public static class Program
 		case "drag/3":
 			DragOnto (words [1], words [2]);
 			break;
-		case "touch/3":
-			if (Named (words [1]) != null && Named (words [2]) != null)
-				Engine.Touch (Named (words [1]), Named (words [2]));
+		case "touch/3": {
+			GameObject a = Named (words [1]), b = Named (words [2]);
+			if (a != null && b != null)
+				Engine.Touch (a, b);
 			break;
+		}
 		case "show/2":
 			Show (words [1]);
 			break;
@@ -67,7 +78,7 @@ public static class Program
 			Engine.Print ("level " + PlayerPrefs.GetInt ("level") + ", level_info " + PlayerPrefs.GetInt ("level_info"));
 			break;
 		default:
-			Engine.Print ("unknown action: " + line.Trim ());
+			Engine.Print ("unknown action: " + string.Join (" ", words));
 			break;
 		}
 	}
