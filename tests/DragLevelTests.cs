@@ -22,9 +22,8 @@ public class DragLevelTests
 		for (int kid = 1; kid <= 4; kid++)
 			Assert.False (Play.Get ("kid" + kid).activeSelf);
 		Assert.Equal (-2.61f, Play.Get ("next").transform.localPosition.y, 2);
-		output = Play.More ("tap nextscene", "wait 0.1");
+		output = Play.Finish ("nextscene");
 		Assert.Contains ("ad interstitial", output);
-		Assert.Equal ("selection_level", Engine.SceneName);
 	}
 
 	[Fact]
@@ -51,9 +50,8 @@ public class DragLevelTests
 		Assert.True (Play.Get ("close1").activeSelf);
 		Assert.InRange (Play.Get ("bus").transform.localPosition.x, 20f, 33f);
 		Assert.Equal (-2.61f, Play.Get ("next").transform.localPosition.y, 2);
-		output = Play.More ("tap selectgame", "wait 0.1");
+		output = Play.Finish ("selectgame");
 		Assert.Contains ("sound btn_sound", output);
-		Assert.Equal ("selection_level", Engine.SceneName);
 	}
 
 	[Fact]
@@ -95,8 +93,7 @@ public class DragLevelTests
 		Assert.True (Play.Get ("ship").transform.localPosition.y < -1.3f);
 		Assert.Equal (-2.61f, Play.Get ("next").transform.localPosition.y, 2);
 		Assert.Equal (1.5f, Play.Get ("snow_mountain").GetComponent<SpriteRenderer> ().color.a, 2);
-		Play.More ("tap nextscene", "wait 0.1");
-		Assert.Equal ("selection_level", Engine.SceneName);
+		Play.Finish ("nextscene");
 	}
 
 	[Fact]

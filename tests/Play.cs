@@ -32,6 +32,14 @@ public static class Play
 		return output.ToString ().Substring (start);
 	}
 
+	// Taps a level's finish button: the game goes back to the level selection.
+	public static string Finish (string tap)
+	{
+		string output = More ("tap " + tap, "wait 0.1");
+		Assert.Equal ("selection_level", Engine.SceneName);
+		return output;
+	}
+
 	public static GameObject Get (string name)
 	{
 		return Engine.FindAny (name);

@@ -21,8 +21,7 @@ public class TapLevelTests
 		Assert.Equal (11.36f, Play.Get ("bus").transform.position.x, 2);
 		Assert.Equal (-4.5f, Play.Get ("next").transform.localPosition.y, 2);
 
-		Play.More ("tap nextscene", "wait 0.1");
-		Assert.Equal ("selection_level", Engine.SceneName);
+		Play.Finish ("nextscene");
 		Assert.Equal (2, PlayerPrefs.GetInt ("level_info"));
 	}
 
@@ -59,9 +58,8 @@ public class TapLevelTests
 		Play.More ("tap OnPointerDown1", "wait 17", "tap OnPointerUp1", "wait 1.5");
 		Assert.True (Play.Get ("bg1").transform.position.x < -41f);
 		Assert.Equal (-2.6f, Play.Get ("next").transform.localPosition.y, 2);
-		output = Play.More ("tap nextbtn", "wait 0.1");
+		output = Play.Finish ("nextbtn");
 		Assert.Contains ("ad interstitial", output);
-		Assert.Equal ("selection_level", Engine.SceneName);
 	}
 
 	[Fact]
