@@ -160,7 +160,7 @@ public class arrival : MonoBehaviour {
 		yield return new WaitForSeconds(0.3f);
 		if(i==2){
 			GameObject.Find("hand1").GetComponent<SpriteRenderer>().enabled=false;
-			iTween.RotateTo(hand3a, iTween.Hash("z", 1f,"time",0.5f,"looptype",iTween.LoopType.pingPong,"easetype",iTween.EaseType.linear));
+			iTween.RotateTo(hand3a, iTween.Hash("z", 16f,"time",0.5f,"looptype",iTween.LoopType.pingPong,"easetype",iTween.EaseType.linear));
 			iTween.RotateTo(hand3b, iTween.Hash("z", -16f,"time",0.5f,"looptype",iTween.LoopType.pingPong,"easetype",iTween.EaseType.linear));
 			iTween.RotateTo(leg3a, iTween.Hash("z", -16f,"time",0.5f,"looptype",iTween.LoopType.pingPong,"easetype",iTween.EaseType.linear));
 			iTween.RotateTo(leg3b, iTween.Hash("z", 16f,"time",0.5f,"looptype",iTween.LoopType.pingPong,"easetype",iTween.EaseType.linear));

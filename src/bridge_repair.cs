@@ -353,7 +353,7 @@ public GameObject hand4a,hand4b,leg4a,leg4b;
 	{
 		yield return new WaitForSeconds (0.3f);
 		iTween.RotateTo(hand3a,iTween.Hash(
-			"z",1f,
+			"z",16f,
 			"time",0.5f,
 			"looptype",iTween.LoopType.pingPong,
 			"easetype",iTween.EaseType.linear
@@ -425,7 +425,7 @@ public GameObject hand4a,hand4b,leg4a,leg4b;
 			"time",1.5f,
 			"easetype",iTween.EaseType.linear
 			));
-		yield return new WaitForSeconds (1f);
+		yield return new WaitForSeconds (1.5f);
 		kid1.SetActive (false);
 		kid1_side.SetActive (true);
 

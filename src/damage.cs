@@ -33,6 +33,8 @@ public class damage : MonoBehaviour {
 	public void OnPointerUp() {
 		GameManager.Instance.move = false;
 		GameManager.Instance.stop = true;
+		iTween.Stop (tyre1);
+		iTween.Stop (tyre2);
 	}
 	/// <summary>
 	/// The second-stage drive button sets only move2/stop2, so both stages run independently in
@@ -46,6 +48,8 @@ public class damage : MonoBehaviour {
 	public void OnPointerUp1() {
 		GameManager.Instance.move2 = false;
 		GameManager.Instance.stop2 = true;
+		iTween.Stop (tyre1);
+		iTween.Stop (tyre2);
 	}
 	// Update is called once per frame
 	void Update () {

@@ -416,8 +416,7 @@ public class fly : MonoBehaviour
 	IEnumerator rotateKid3 (){
 	
 		yield return new WaitForSeconds (.3f);
-		// This hand swings to z 1, not 16 like the others, so kid 3's arm barely moves.
-		iTween.RotateTo (GameObject.Find ("hand3a"),iTween.Hash ("z", 1, "time", .5, "looptype", iTween.LoopType.pingPong, "easetype", iTween.EaseType.linear));
+		iTween.RotateTo (GameObject.Find ("hand3a"),iTween.Hash ("z", 16, "time", .5, "looptype", iTween.LoopType.pingPong, "easetype", iTween.EaseType.linear));
 		iTween.RotateTo (GameObject.Find ("hand3b"),iTween.Hash ("z", -16, "time", .5, "looptype", iTween.LoopType.pingPong, "easetype", iTween.EaseType.linear));
 		iTween.RotateTo (GameObject.Find ("leg3a"),iTween.Hash ("z", -16, "time", .5, "looptype", iTween.LoopType.pingPong, "easetype", iTween.EaseType.linear));
 		iTween.RotateTo (GameObject.Find ("leg3b"),iTween.Hash ("z", 16, "time", .5, "looptype", iTween.LoopType.pingPong, "easetype", iTween.EaseType.linear));

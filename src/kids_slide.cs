@@ -50,7 +50,7 @@ public class kids_slide : MonoBehaviour {
 		
 		// Each child stops further left (4.2, 3.1, 2.1, 0.9) so the four end up in a row, all at y
 		// -0.3.
-		iTween.MoveTo(kid1,iTween.Hash("x",4.2f,"y",-0.3f,"time",4.5f,"delay",.5f,"islocal",true,"easetype",iTween.EaseType.linear));
+		iTween.MoveTo(kid1,iTween.Hash("x",4.2f,"y",-0.3f,"time",4f,"delay",.5f,"islocal",true,"easetype",iTween.EaseType.linear));
 		yield return new WaitForSeconds (4.6f);
 		
 		mountain.GetComponent<SpriteRenderer>().color = new Color (1f, 1f, 1f, mountain.GetComponent<SpriteRenderer>().color.a+0.2f);
@@ -167,7 +167,7 @@ public class kids_slide : MonoBehaviour {
 	}
 	IEnumerator rotateKid3(){
 		yield return new WaitForSeconds (.3f);
-		iTween.RotateTo(hand3a,iTween.Hash("z",1f,"time",.5f,"looptype",iTween.LoopType.pingPong,"easetype",iTween.EaseType.linear));
+		iTween.RotateTo(hand3a,iTween.Hash("z",16f,"time",.5f,"looptype",iTween.LoopType.pingPong,"easetype",iTween.EaseType.linear));
 		iTween.RotateTo(hand3b,iTween.Hash("z",-16f,"time",.5f,"looptype",iTween.LoopType.pingPong,"easetype",iTween.EaseType.linear));
 		iTween.RotateTo(leg3a,iTween.Hash("z",-16f,"time",.5f,"looptype",iTween.LoopType.pingPong,"easetype",iTween.EaseType.linear));
 		iTween.RotateTo(leg3b,iTween.Hash("z",16f,"time",.5f,"looptype",iTween.LoopType.pingPong,"easetype",iTween.EaseType.linear));

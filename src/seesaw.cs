@@ -220,7 +220,7 @@ iTween.ScaleTo(btn4,iTween.Hash("x",1.2,"y",1.2f,"islocal",true,"easetype",iTwee
 	{
 		Debug.Log("3");
 yield return new WaitForSeconds(2f);
-iTween.RotateTo(swing,iTween.Hash("z",-30,"speed",20f,"easetype",iTween.EaseType.linear));
+iTween.RotateTo(swing,iTween.Hash("z",30,"speed",20f,"easetype",iTween.EaseType.linear));
 yield return new WaitForSeconds(1f);
 iTween.MoveTo(kid3,iTween.Hash("x",1.12f,"y",1.73f,"time",0.1f,"islocal",true,"easetype",iTween.EaseType.linear));
 yield return new WaitForSeconds(0.3f);
@@ -370,7 +370,7 @@ iTween.ScaleTo(swingbtn,iTween.Hash("x",1.2,"y",1.2f,"islocal",true,"easetype",i
 	IEnumerator rotateKid3()
 		{
 			yield return new WaitForSeconds(0.3f);
-			iTween.RotateTo(GameObject.Find("hand3a"),iTween.Hash("z",1f,"time",0.5f,"looptype",iTween.LoopType.pingPong,"easetype",iTween.EaseType.linear));
+			iTween.RotateTo(GameObject.Find("hand3a"),iTween.Hash("z",16f,"time",0.5f,"looptype",iTween.LoopType.pingPong,"easetype",iTween.EaseType.linear));
 		iTween.RotateTo(GameObject.Find("hand3b"),iTween.Hash("z",-16,"time",0.5f,"looptype",iTween.LoopType.pingPong,"easetype",iTween.EaseType.linear));
 		iTween.RotateTo(GameObject.Find("leg3a"),iTween.Hash("z",-16,"time",0.5f,"looptype",iTween.LoopType.pingPong,"easetype",iTween.EaseType.linear));
 		iTween.RotateTo(GameObject.Find("leg3b"),iTween.Hash("z",16,"time",0.5f,"looptype",iTween.LoopType.pingPong,"easetype",iTween.EaseType.linear));

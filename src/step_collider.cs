@@ -329,7 +329,7 @@ public class step_collider : MonoBehaviour {
 	
 	IEnumerator rotateKid3(){
 		yield return new WaitForSeconds(0.3f);
-		iTween.RotateTo(GameObject.Find("hand3a"),iTween.Hash("z",1,"time",0.5f,"looptype",iTween.LoopType.pingPong,"easetype", iTween.EaseType.linear));
+		iTween.RotateTo(GameObject.Find("hand3a"),iTween.Hash("z",16,"time",0.5f,"looptype",iTween.LoopType.pingPong,"easetype", iTween.EaseType.linear));
 		iTween.RotateTo(GameObject.Find("hand3b"),iTween.Hash("z",-16,"time",0.5f,"looptype",iTween.LoopType.pingPong,"easetype", iTween.EaseType.linear));
 		iTween.RotateTo(GameObject.Find("leg3a"),iTween.Hash("z",-16,"time",0.5f,"looptype",iTween.LoopType.pingPong,"easetype", iTween.EaseType.linear));
 		iTween.RotateTo(GameObject.Find("leg3b"),iTween.Hash("z",16,"time",0.5f,"looptype",iTween.LoopType.pingPong,"easetype", iTween.EaseType.linear));

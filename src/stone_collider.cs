@@ -258,7 +258,7 @@ public class stone_collider : MonoBehaviour {
 					iTween.MoveTo(gameObject,iTween.Hash("x",-29.74f,"time",2.5f,"islocal",true,"easetype",iTween.EaseType.linear));
 					iTween.RotateTo(col.gameObject,iTween.Hash("z",0f,"easetype",iTween.EaseType.linear));
 					yield return new WaitForSeconds(0.5f);
-					GameObject.Find("stone4").GetComponent<Rigidbody>().isKinematic = true;
+					GameObject.Find("stone3").GetComponent<Rigidbody>().isKinematic = true;
 					kid4front.SetActive(false);
 					kid4back.SetActive(true);
 					yield return new WaitForSeconds(1f);
@@ -275,7 +275,7 @@ public class stone_collider : MonoBehaviour {
 					// the next button appears.
 					kid4back.SetActive(false);GameObject.Find("Gud").GetComponent<ParticleSystem>().Play();
 					kid4a.SetActive (true);
-					iTween.MoveTo (kid3, iTween.Hash ("y", -0.63f, "time", 1f, "islocal", true, "easetype", iTween.EaseType.linear));
+					iTween.MoveTo (kid4, iTween.Hash ("y", -0.63f, "time", 1f, "islocal", true, "easetype", iTween.EaseType.linear));
 					// GameObject.Find returns null for inactive objects, so stone1 and stone2 must
 					// still be active at this point.
 					GameObject.Find("stone1").SetActive(false);
@@ -323,7 +323,7 @@ public class stone_collider : MonoBehaviour {
 	//kid3
 	IEnumerator rotateKid3(){
 		yield return new WaitForSeconds(0.3f);
-		iTween.RotateTo(hand3a,iTween.Hash("z",1f,"time",0.5f,"looptype",iTween.LoopType.pingPong,"easetype",iTween.EaseType.linear));
+		iTween.RotateTo(hand3a,iTween.Hash("z",16f,"time",0.5f,"looptype",iTween.LoopType.pingPong,"easetype",iTween.EaseType.linear));
 		iTween.RotateTo(hand3b,iTween.Hash("z",-16f,"time",0.5f,"looptype",iTween.LoopType.pingPong,"easetype",iTween.EaseType.linear));
 		iTween.RotateTo(leg3a,iTween.Hash("z",-16f,"time",0.5f,"looptype",iTween.LoopType.pingPong,"easetype",iTween.EaseType.linear));
 		iTween.RotateTo(leg3b,iTween.Hash("z",16f,"time",0.5f,"looptype",iTween.LoopType.pingPong,"easetype",iTween.EaseType.linear));

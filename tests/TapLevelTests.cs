@@ -101,7 +101,10 @@ public class TapLevelTests
 		Play.Level (7, "wait 5");
 		Assert.Equal (-0.4f, Play.Get ("kid2").transform.localScale.x, 2);
 		string output = Play.More ("tap kid2_swing", "wait 0.5", "tap swing_start", "wait 6",
-			"tap kid3_swing", "wait 4", "tap swing_start", "wait 6", "tap kid4_swing", "wait 4", "tap swing_start", "wait 13");
+			"tap kid3_swing", "wait 4", "tap swing_start", "wait 6", "tap kid4_swing", "wait 4", "tap swing_start", "wait 2.9");
+		// kid3 sits on kid2's seat, so the swing tips the same way (toward 30) to throw it.
+		Assert.InRange (Play.Get ("swing").transform.localEulerAngles.z, 5f, 30f);
+		output += Play.More ("wait 10.1");
 		Assert.Contains ("sound male", output);
 		Assert.Contains ("sound female", output);
 		Assert.Contains ("sound winner", output);
