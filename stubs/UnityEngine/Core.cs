@@ -93,7 +93,6 @@ namespace UnityEngine
 			this.name = name;
 			transform = Attach (new Transform ());
 			Engine.objects.Add (this);
-			Engine.named.Add (name);
 		}
 
 		public Transform transform { get; private set; }
@@ -138,12 +137,11 @@ namespace UnityEngine
 				Engine.Print ("error: SendMessage " + methodName + " has no receiver on " + name);
 		}
 
+		// An inactive object is not found, as in Unity; a name the scene lacks gets a blank object.
 		public static GameObject Find (string name)
 		{
-			foreach (GameObject go in Engine.objects)
-				if (go.name == name && go.activeInHierarchy)
-					return go;
-			return Engine.named.Contains (name) ? null : new GameObject (name);
+			GameObject found = Engine.FindAny (name);
+			return found == null ? new GameObject (name) : found.activeInHierarchy ? found : null;
 		}
 
 		// Host hook: the first component of type T, without making one.

@@ -23,7 +23,6 @@ namespace UnityEngine
 
 		internal static readonly object NoMethod = new object ();
 		internal static readonly List<GameObject> objects = new List<GameObject> ();
-		internal static readonly HashSet<string> named = new HashSet<string> ();
 		internal static readonly List<MonoBehaviour> scripts = new List<MonoBehaviour> ();
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine> ();
 
@@ -188,7 +187,6 @@ namespace UnityEngine
 		{
 			StopCoroutines (c => true);
 			objects.Clear ();
-			named.Clear ();
 			scripts.Clear ();
 			coroutines.Clear ();
 			SceneScripts = new List<MonoBehaviour> ();
