@@ -161,8 +161,7 @@ public class stones_fall : MonoBehaviour {
 		// Only finishing the highest unlocked level raises level_info. For example, level 3 with
 		// level_info 3 gives 4, while replaying level 2 leaves it unchanged.
 		if(PlayerPrefs.GetInt("level")==PlayerPrefs.GetInt("level_info")){
-			int a = PlayerPrefs.GetInt("level_info");
-			PlayerPrefs.SetInt("level_info",a+1);
+			PlayerPrefs.SetInt("level_info",PlayerPrefs.GetInt("level_info")+1);
 
 		}
 			
